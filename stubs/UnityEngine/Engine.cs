@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -48,10 +47,10 @@ namespace UnityEngine
                 if (b.enabled && !b.started)
                 {
                     b.started = true;
-                    Call(b, "Start");
+                    b.Call("Start");
                 }
             foreach (MonoBehaviour b in Live<MonoBehaviour>())
-                if (b.enabled && b.started) Call(b, "Update");
+                if (b.enabled && b.started) b.Call("Update");
             foreach (ParticleSystem p in Live<ParticleSystem>())
                 if (p.isPlaying) p.time += Time.deltaTime;
             foreach (MonoBehaviour b in Live<MonoBehaviour>())
@@ -64,10 +63,6 @@ namespace UnityEngine
         // Skips what is destroyed while the frame runs.
         static IEnumerable<T> Live<T>() where T : Component =>
             objects.ToList().SelectMany(g => g.components.OfType<T>().ToList()).Where(c => c.alive);
-
-        static void Call(MonoBehaviour b, string method) =>
-            b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                ?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null);
     }
 }
 

@@ -70,8 +70,12 @@ namespace UnityEngine
         internal bool started;
         readonly List<(IEnumerator routine, double resumeAt)> coroutines = new List<(IEnumerator, double)>();
 
-        public void StartCoroutine(string methodName) =>
-            StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+        public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Call(methodName));
+
+        // Calls a method of the script by name, as Unity calls Start and Update.
+        internal object Call(string method) =>
+            GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                ?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
 
         // Runs at once up to the first yield; Engine.Frame resumes it after Update.
         public void StartCoroutine(IEnumerator routine)
