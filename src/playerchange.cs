@@ -53,10 +53,11 @@ public class playerchange : MonoBehaviour
         if (PlayerPrefs.GetInt("choc") == PlayerPrefs.GetInt("cc2")|| PlayerPrefs.GetInt("cc2")>0)
         {
 
-            // Each value from 1 to 10 destroys one model and saves that value under its own key.
+            // Each value from 1 to 10 destroys one model, while it stands, and saves that value
+            // under its own key.
             // For example, cc2 = 3 destroys d and sets "3" to 3. Any other value does nothing, and
             // g and s are never destroyed here.
-            if (PlayerPrefs.GetInt("cc2") == 1)
+            if (PlayerPrefs.GetInt("cc2") == 1 && a != null)
             {
                 
                 Destroy(a.gameObject);
@@ -65,7 +66,7 @@ public class playerchange : MonoBehaviour
                 print("1");
 
             }
-            if (PlayerPrefs.GetInt("cc2") == 2)
+            if (PlayerPrefs.GetInt("cc2") == 2 && e != null)
             {
 
                 Destroy(e.gameObject);
@@ -73,7 +74,7 @@ public class playerchange : MonoBehaviour
 
                 print("2");
             }
-            if (PlayerPrefs.GetInt("cc2") == 3)
+            if (PlayerPrefs.GetInt("cc2") == 3 && d != null)
             {
 
                 Destroy(d.gameObject);
@@ -81,7 +82,7 @@ public class playerchange : MonoBehaviour
                 
                 print("3");
             }
-            if (PlayerPrefs.GetInt("cc2") == 4)
+            if (PlayerPrefs.GetInt("cc2") == 4 && f != null)
             {
 
                 Destroy(f.gameObject);
@@ -89,7 +90,7 @@ public class playerchange : MonoBehaviour
                
                 print("4");
             }
-            if (PlayerPrefs.GetInt("cc2") == 5)
+            if (PlayerPrefs.GetInt("cc2") == 5 && k != null)
             {
 
                 Destroy(k.gameObject);
@@ -97,7 +98,7 @@ public class playerchange : MonoBehaviour
                 
                 print("5");
             }
-            if (PlayerPrefs.GetInt("cc2") == 6)
+            if (PlayerPrefs.GetInt("cc2") == 6 && h != null)
             {
 
                 Destroy(h.gameObject);
@@ -105,7 +106,7 @@ public class playerchange : MonoBehaviour
                 
                 print("6");
             }
-            if (PlayerPrefs.GetInt("cc2") == 7)
+            if (PlayerPrefs.GetInt("cc2") == 7 && j != null)
             {
 
                 Destroy(j.gameObject);
@@ -113,7 +114,7 @@ public class playerchange : MonoBehaviour
                
                 print("7");
             }
-            if (PlayerPrefs.GetInt("cc2") == 8)
+            if (PlayerPrefs.GetInt("cc2") == 8 && w != null)
             {
 
                 Destroy(w.gameObject);
@@ -121,7 +122,7 @@ public class playerchange : MonoBehaviour
                 
                 print("8");
             }
-            if (PlayerPrefs.GetInt("cc2") == 9)
+            if (PlayerPrefs.GetInt("cc2") == 9 && l != null)
             {
 
                 Destroy(l.gameObject);
@@ -129,7 +130,7 @@ public class playerchange : MonoBehaviour
                
                 print("9");
             }
-            if (PlayerPrefs.GetInt("cc2") == 10)
+            if (PlayerPrefs.GetInt("cc2") == 10 && q != null)
             {
 
                 Destroy(q.gameObject);

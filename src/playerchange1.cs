@@ -52,10 +52,11 @@ public class playerchange1 : MonoBehaviour
         if (PlayerPrefs.GetInt("choc1") == PlayerPrefs.GetInt("cc3")||PlayerPrefs.GetInt("cc3")>10)
         {
 
-            // Each value from 11 to 22 destroys one model and saves that value under its own key.
+            // Each value from 11 to 22 destroys one model, while it stands, and saves that value
+            // under its own key.
             // For example, cc3 = 13 destroys d and sets "13" to 13. The printed labels run ten
             // lower than the values.
-            if (PlayerPrefs.GetInt("cc3") == 11)
+            if (PlayerPrefs.GetInt("cc3") == 11 && a != null)
             {
                 
                 Destroy(a.gameObject);
@@ -64,7 +65,7 @@ public class playerchange1 : MonoBehaviour
                 print("1");
 
             }
-            if (PlayerPrefs.GetInt("cc3") == 12)
+            if (PlayerPrefs.GetInt("cc3") == 12 && e != null)
             {
 
                 Destroy(e.gameObject);
@@ -72,7 +73,7 @@ public class playerchange1 : MonoBehaviour
 
                 print("2");
             }
-            if (PlayerPrefs.GetInt("cc3") == 13)
+            if (PlayerPrefs.GetInt("cc3") == 13 && d != null)
             {
 
                 Destroy(d.gameObject);
@@ -80,7 +81,7 @@ public class playerchange1 : MonoBehaviour
                 
                 print("3");
             }
-            if (PlayerPrefs.GetInt("cc3") == 14)
+            if (PlayerPrefs.GetInt("cc3") == 14 && f != null)
             {
 
                 Destroy(f.gameObject);
@@ -88,7 +89,7 @@ public class playerchange1 : MonoBehaviour
                
                 print("4");
             }
-            if (PlayerPrefs.GetInt("cc3") == 15)
+            if (PlayerPrefs.GetInt("cc3") == 15 && k != null)
             {
 
                 Destroy(k.gameObject);
@@ -96,7 +97,7 @@ public class playerchange1 : MonoBehaviour
                 
                 print("5");
             }
-            if (PlayerPrefs.GetInt("cc3") == 16)
+            if (PlayerPrefs.GetInt("cc3") == 16 && h != null)
             {
 
                 Destroy(h.gameObject);
@@ -104,7 +105,7 @@ public class playerchange1 : MonoBehaviour
                 
                 print("6");
             }
-            if (PlayerPrefs.GetInt("cc3") == 17)
+            if (PlayerPrefs.GetInt("cc3") == 17 && j != null)
             {
 
                 Destroy(j.gameObject);
@@ -112,7 +113,7 @@ public class playerchange1 : MonoBehaviour
                
                 print("7");
             }
-            if (PlayerPrefs.GetInt("cc3") == 18)
+            if (PlayerPrefs.GetInt("cc3") == 18 && w != null)
             {
 
                 Destroy(w.gameObject);
@@ -120,7 +121,7 @@ public class playerchange1 : MonoBehaviour
                 
                 print("8");
             }
-            if (PlayerPrefs.GetInt("cc3") == 19)
+            if (PlayerPrefs.GetInt("cc3") == 19 && l != null)
             {
 
                 Destroy(l.gameObject);
@@ -128,7 +129,7 @@ public class playerchange1 : MonoBehaviour
                
                 print("9");
             }
-            if (PlayerPrefs.GetInt("cc3") == 20)
+            if (PlayerPrefs.GetInt("cc3") == 20 && q != null)
             {
 
                 Destroy(q.gameObject);
@@ -138,7 +139,7 @@ public class playerchange1 : MonoBehaviour
             }
 
             // Values 21 and 22 use the extra models l1 and l2. g and s are never destroyed here.
-            if (PlayerPrefs.GetInt("cc3") == 21)
+            if (PlayerPrefs.GetInt("cc3") == 21 && l1 != null)
             {
 
                 Destroy(l1.gameObject);
@@ -146,7 +147,7 @@ public class playerchange1 : MonoBehaviour
 
                 print("11");
             }
-            if (PlayerPrefs.GetInt("cc3") == 22)
+            if (PlayerPrefs.GetInt("cc3") == 22 && l2 != null)
             {
 
                 Destroy(l2.gameObject);

@@ -28,8 +28,8 @@ public class ps : MonoBehaviour
     }
     IEnumerator ps1()
     {
-        // This wait uses scaled time, so while timeScale is 0 the Stop below is delayed.
-        yield return new WaitForSeconds(1);
+        // This wait uses unscaled time, so the Stop below comes a second later even while paused.
+        yield return new WaitForSecondsRealtime(1);
         particleSystem.Stop();
 
 

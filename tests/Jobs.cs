@@ -48,17 +48,15 @@ public class Jobs
     }
 
     [Fact]
-    public void BurstPlaysForOneSecondOfGameTimeAndGoesOnWhilePaused()
+    public void BurstPlaysForOneSecondEvenWhilePaused()
     {
         ParticleSystem particles = Game.burst.particleSystem;
         Assert.False(particles.isPlaying);
+        Game.restart.restart1();
         Game.burst.Button();
         Frames(1, 0.5f);
-        Game.restart.restart1();
-        Frames(4, 0.5f);
         Assert.True(particles.isPlaying);
-        Assert.Equal(2.5f, particles.time);
-        Game.revive.Button();
+        Assert.Equal(0.5f, particles.time);
         Frames(1, 0.5f);
         Assert.False(particles.isPlaying);
     }
@@ -133,6 +131,7 @@ public class Jobs
         Assert.Equal(21, PlayerPrefs.GetInt("choc1"));
         Assert.Equal(21, PlayerPrefs.GetInt("21"));
         Assert.Equal("g a s d f k h j w l l2 q e", Game.Standing(Game.pick1));
+        Frames(1);
     }
 
     [Fact]

@@ -9,7 +9,7 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static double time;
+        internal static double time, realtime;
         internal static string scene, pending;
         static Action<string> build;
 
@@ -20,7 +20,7 @@ namespace UnityEngine
             build = builder;
             PlayerPrefs.saved.Clear();
             Time.timeScale = 1;
-            time = 0;
+            time = realtime = 0;
             Load(sceneName);
         }
 
@@ -39,6 +39,7 @@ namespace UnityEngine
             Time.unscaledDeltaTime = seconds;
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
+            realtime += seconds;
             Input.key = key;
             Input.touches = touch.HasValue ? new[] { touch.Value } : new Touch[0];
             if (touch.HasValue) Input.mousePosition = touch.Value.position;

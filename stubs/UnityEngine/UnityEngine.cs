@@ -31,7 +31,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal override bool alive => Engine.objects.Contains(this);
         public Transform transform { get; }
-        public GameObject gameObject => this;
+        public GameObject gameObject => alive ? this : throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
 
         public GameObject(string name)
         {
@@ -68,7 +68,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool started;
-        readonly List<(IEnumerator routine, double resumeAt)> coroutines = new List<(IEnumerator, double)>();
+        readonly List<(IEnumerator routine, bool realtime, double resumeAt)> coroutines = new List<(IEnumerator, bool, double)>();
 
         public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Call(methodName));
 
@@ -81,13 +81,14 @@ namespace UnityEngine
         public void StartCoroutine(IEnumerator routine)
         {
             if (routine.MoveNext())
-                coroutines.Add((routine, Engine.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
+                coroutines.Add(routine.Current is WaitForSecondsRealtime r ? (routine, true, Engine.realtime + r.seconds)
+                    : (routine, false, Engine.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
         }
 
         internal void ResumeCoroutines()
         {
             foreach (var c in coroutines.ToList())
-                if (c.resumeAt <= Engine.time)
+                if (c.resumeAt <= (c.realtime ? Engine.realtime : Engine.time))
                 {
                     coroutines.Remove(c);
                     StartCoroutine(c.routine);
@@ -101,6 +102,17 @@ namespace UnityEngine
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) => this.seconds = seconds;
+    }
+
+    public class WaitForSecondsRealtime
+    {
+        internal readonly float seconds;
+        public WaitForSecondsRealtime(float seconds) => this.seconds = seconds;
+    }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
     }
 
     public class Transform : Component

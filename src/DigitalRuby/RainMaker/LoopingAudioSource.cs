@@ -62,8 +62,8 @@ namespace DigitalRuby.RainMaker
                 // Nothing here calls this method, so the owner must call it every frame.
                 float nextVolume = Mathf.Lerp(AudioSource.volume, TargetVolume, Time.deltaTime);
                 AudioSource.volume = nextVolume;
-                // The clip stops only when the volume is exactly 0.
-                if (nextVolume == 0.0f)
+                // The lerp never reaches 0 exactly, so a fade-out stops the clip once it is inaudible.
+                if (TargetVolume == 0.0f && nextVolume < 0.01f)
                 {
                     AudioSource.Stop();
                 }
