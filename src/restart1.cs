@@ -16,9 +16,9 @@ public class restart1 : MonoBehaviour
     /// </summary>
     public void restart2()
     {
-        GameObject c = GameObject.Find("body");
-        lifedragon fir = (lifedragon)c.GetComponent(typeof(lifedragon));
-        fir.death();
+        GameObject body = GameObject.Find("body");
+        lifedragon dragon = (lifedragon)body.GetComponent(typeof(lifedragon));
+        dragon.death();
 
     }
    

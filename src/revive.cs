@@ -20,8 +20,8 @@ public class revive : MonoBehaviour
       mon = PlayerPrefs.GetInt("mon");
             mon += 2;
 
-        PlayerPrefs.SetInt("mon", mon); GameObject c = GameObject.Find("player");
-        lifedragon fir = (lifedragon)c.GetComponent(typeof(lifedragon));
+        PlayerPrefs.SetInt("mon", mon); GameObject playerObject = GameObject.Find("player");
+        lifedragon dragon = (lifedragon)playerObject.GetComponent(typeof(lifedragon));
         text.text = PlayerPrefs.GetInt("mon").ToString();
         // Unpauses the game.
         Time.timeScale = 1;
