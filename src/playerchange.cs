@@ -35,9 +35,9 @@ public class playerchange : MonoBehaviour
     public void test()
     {
         GameObject canvas = GameObject.Find("CanvasCharacterSelectionOcean");
-        characterch first = (characterch)canvas.GetComponent(typeof(characterch));
+        characterch choice = (characterch)canvas.GetComponent(typeof(characterch));
 
-        first.cc = this.n;
+        choice.cc = this.n;
         PlayerPrefs.SetInt("choc", n);
        
     }
@@ -46,8 +46,8 @@ public class playerchange : MonoBehaviour
     void Update()
     {
         // Runs every frame, and throws if no object named "fishingplayer" exists.
-        GameObject b = GameObject.Find("fishingplayer");
-        fishing c = (fishing)b.GetComponent(typeof(fishing));
+        GameObject fishingPlayer = GameObject.Find("fishingplayer");
+        fishing fisher = (fishing)fishingPlayer.GetComponent(typeof(fishing));
         // Any cc2 above zero passes on its own, so the "choc" match matters only when cc2 is zero
         // or less, and then no branch below matches.
         if (PlayerPrefs.GetInt("choc") == PlayerPrefs.GetInt("cc2")|| PlayerPrefs.GetInt("cc2")>0)

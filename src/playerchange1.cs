@@ -34,9 +34,9 @@ public class playerchange1 : MonoBehaviour
     public void test()
     {
         GameObject canvas = GameObject.Find("CanvasCharacterSelectionOcean");
-        characterch1 first = (characterch1)canvas.GetComponent(typeof(characterch1));
+        characterch1 choice = (characterch1)canvas.GetComponent(typeof(characterch1));
 
-        first.cc = this.n;
+        choice.cc = this.n;
         PlayerPrefs.SetInt("choc1", n);
        
     }
@@ -45,8 +45,8 @@ public class playerchange1 : MonoBehaviour
     void Update()
     {
         // Runs every frame, and throws if no object named "fishingplayer" exists.
-        GameObject b = GameObject.Find("fishingplayer");
-        fishing1 c = (fishing1)b.GetComponent(typeof(fishing1));
+        GameObject fishingPlayer = GameObject.Find("fishingplayer");
+        fishing1 fisher = (fishing1)fishingPlayer.GetComponent(typeof(fishing1));
         // Any cc3 above 10 passes on its own, so the "choc1" match matters only for values of 10
         // or less, and none of those match a branch below.
         if (PlayerPrefs.GetInt("choc1") == PlayerPrefs.GetInt("cc3")||PlayerPrefs.GetInt("cc3")>10)
