@@ -6,11 +6,11 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts from the example's scene, built afresh, after its first frame.
-public class Jobs
+public class ScriptTests
 {
     const float frame = 0.02f;
 
-    public Jobs()
+    public ScriptTests()
     {
         Engine.Open("ocean", Game.Build);
         Engine.Frame(frame);
